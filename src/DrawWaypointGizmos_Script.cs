@@ -1,0 +1,17 @@
+using UnityEngine;
+
+public class DrawWaypointGizmos_Script : MonoBehaviour
+{
+	public object giro;
+
+	public object speed;
+
+	/// <summary>
+	/// GetComponentsInChildren includes this object's own transform, so it gets a sphere too.
+	/// </summary>
+	void OnDrawGizmos() {
+		var a = gameObject.GetComponentsInChildren(typeof(Transform));
+		
+		foreach (Transform ua in a) Gizmos.DrawSphere(ua.position, 2);
+	}
+}

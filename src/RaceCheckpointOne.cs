@@ -1,0 +1,21 @@
+using UnityEngine;
+
+/// <summary>
+/// First checkpoint: moves won from 1 to 2 only after the finish line was crossed once.
+/// </summary>
+[System.Serializable]
+public class RaceCheckpointOne : MonoBehaviour
+{
+  public virtual void Start() => PlayerCar_Script.won = 0;
+  public virtual void Update(){}
+
+  public virtual void OnTriggerEnter (Collider other){
+    if (other.tag == "Player" && PlayerCar_Script.won == 1)
+      PlayerCar_Script.won = 2;
+  }
+
+  public virtual void OnGUI(){
+    GUI.backgroundColor = Color.clear;
+    GUI.color = Color.yellow;
+    }
+}

@@ -1,0 +1,21 @@
+using UnityEngine;
+
+/// <summary>
+/// Second checkpoint: moves won from 2 to 3, arming the finish line for victory.
+/// </summary>
+[System.Serializable]
+public class RaceCheckpointTwo : MonoBehaviour
+{
+  public virtual void Start() => PlayerCar_Script.won = 0;
+  public virtual void Update(){ }
+
+  public virtual void OnTriggerEnter (Collider other){
+    if (other.tag == "Player" && PlayerCar_Script.won == 2)
+      PlayerCar_Script.won = 3;
+  }
+
+  public virtual void OnGUI(){
+    GUI.backgroundColor = Color.clear;
+    GUI.color = Color.yellow;
+    }
+}

@@ -1,0 +1,39 @@
+using UnityEngine;
+
+/// <summary>
+/// Finish line: sets won to 1 on the first pass and to 4 once both checkpoints were crossed.
+/// </summary>
+[System.Serializable]
+public class RaceFinishTrigger : MonoBehaviour
+{
+  public virtual void Start() 
+  {
+     PlayerCar_Script.won = 0;
+     // One particle hides the effect until the win, when the cap is raised to 50000.
+     particleSystem.maxParticles = 1;
+     AIController.fin = 0;
+  }
+
+  public virtual void Update(){}
+
+  public virtual void OnTriggerEnter (Collider other){
+    if (other.tag == "Player"){
+      if (PlayerCar_Script.won == 0)
+         PlayerCar_Script.won = 1;
+      // Not else-if: won 0 becomes 1, which does not equal 3, so one crossing never skips straight
+      // to 4.
+      if (PlayerCar_Script.won == 3){
+       PlayerCar_Script.won = 4;
+       particleSystem.maxParticles = 50000;
+       }
+      }
+      else
+      if (other.tag == "Bumped")
+          AIController.fin = 1;
+  }
+
+  public virtual void OnGUI(){
+    GUI.backgroundColor = Color.clear;
+    GUI.color = Color.yellow;
+    }
+}

@@ -1,0 +1,44 @@
+using UnityEngine;
+using System.Collections;
+
+[System.Serializable]
+public class curvai : MonoBehaviour {
+
+	public Texture Image;
+	
+	private int tipo;
+	
+	public curvai() {
+	}
+	
+	public virtual void Start() {
+	}
+	
+	public virtual void Update() {
+	}
+	
+	public virtual void OnTriggerEnter(Collider other) {
+		if (other.tag == "Player") {
+			this.tipo = 1;
+			// A new 2 s timer starts on every entry. The first timer to finish hides the image.
+			this.StartCoroutine(this.WaitAndPrint((float)2));
+		}
+	}
+	
+	public virtual IEnumerator WaitAndPrint(float waitTime) {
+		// WaitForSeconds uses scaled time, so a paused game keeps the image showing.
+		yield return new WaitForSeconds(waitTime);
+		this.tipo = 0;
+	}
+	
+	public virtual void OnGUI() {
+		GUI.backgroundColor = Color.clear;
+		GUI.color = Color.black;
+		if (this.tipo == 1) {
+			GUI.Label(new Rect((float)225, (float)155, (float)200, (float)100), this.Image, GUI.skin.button);
+		}
+	}
+	
+	public virtual void Main() {
+	}
+}
