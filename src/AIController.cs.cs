@@ -150,9 +150,9 @@ public class AIController : MonoBehaviour
 			}
 			else
 			{
-				// Stop-and-go pauses only apply when thinkingTime is 0 or less. A zero destination
-				// keeps the current heading.
-				if (thinkingTime <= 0)
+				// Stop-and-go pauses apply when thinkingTime is above 0. A zero destination keeps
+				// the current heading.
+				if (thinkingTime > 0)
 				{
 					if (!IsThinking ())
 						v3_destination = wayPoint.GetDirection (transform);

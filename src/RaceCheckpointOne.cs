@@ -6,12 +6,12 @@ using UnityEngine;
 [System.Serializable]
 public class RaceCheckpointOne : MonoBehaviour
 {
-  public virtual void Start() => PlayerCar_Script.won = 0;
+  public virtual void Start() => PlayerCar_Script.RaceResult = 0;
   public virtual void Update(){}
 
   public virtual void OnTriggerEnter (Collider other){
-    if (other.tag == "Player" && PlayerCar_Script.won == 1)
-      PlayerCar_Script.won = 2;
+    if (other.tag == "Player" && PlayerCar_Script.RaceResult == 1)
+      PlayerCar_Script.RaceResult = 2;
   }
 
   public virtual void OnGUI(){

@@ -8,28 +8,28 @@ public class RaceFinishTrigger : MonoBehaviour
 {
   public virtual void Start() 
   {
-     PlayerCar_Script.won = 0;
+     PlayerCar_Script.RaceResult = 0;
      // One particle hides the effect until the win, when the cap is raised to 50000.
      particleSystem.maxParticles = 1;
-     AIController.fin = 0;
+     AIController.TimeLimitReached = 0;
   }
 
   public virtual void Update(){}
 
   public virtual void OnTriggerEnter (Collider other){
     if (other.tag == "Player"){
-      if (PlayerCar_Script.won == 0)
-         PlayerCar_Script.won = 1;
+      if (PlayerCar_Script.RaceResult == 0)
+         PlayerCar_Script.RaceResult = 1;
       // Not else-if: won 0 becomes 1, which does not equal 3, so one crossing never skips straight
       // to 4.
-      if (PlayerCar_Script.won == 3){
-       PlayerCar_Script.won = 4;
+      if (PlayerCar_Script.RaceResult == 3){
+       PlayerCar_Script.RaceResult = 4;
        particleSystem.maxParticles = 50000;
        }
       }
       else
       if (other.tag == "Bumped")
-          AIController.fin = 1;
+          AIController.TimeLimitReached = 1;
   }
 
   public virtual void OnGUI(){

@@ -383,8 +383,8 @@ public class dificulta : MonoBehaviour
 			if (SelectedCar >= 0 && SelectedCar < 1)
 			{
 				GUI.Label(new Rect(30, 180, 100, 100), "Party");
-				PlayerCar_Script.cb = 0.8F;
-				PlayerCar_Script.gir = 0.8F;
+				PlayerCar_Script.ThrottleFactor = 0.8F;
+				PlayerCar_Script.SteerScale = 0.8F;
 				GUI.Label(new Rect(30, 100, 100, 100), "Vel 240Km/h");
 				GUI.Label(new Rect(30, 140, 100, 100), "Potencia 220 Cv");
 			}
@@ -393,8 +393,8 @@ public class dificulta : MonoBehaviour
 			{
 				GUI.Label(new Rect(30, 180, 100, 100), "Bad Boy");
 				coste = 4;
-				PlayerCar_Script.cb = 0.89F;
-				PlayerCar_Script.gir = 0.8F;
+				PlayerCar_Script.ThrottleFactor = 0.89F;
+				PlayerCar_Script.SteerScale = 0.8F;
 				GUI.Label(new Rect(30, 100, 100, 100), "Vel 270Km/h");
 				GUI.Label(new Rect(30, 140, 100, 100), "Potencia 300 Cv");
 			}
@@ -403,8 +403,8 @@ public class dificulta : MonoBehaviour
 			{
 				GUI.Label(new Rect(30, 180, 100, 100), "Luxor");
 				coste = 5;
-				PlayerCar_Script.cb = 0.89F;
-				PlayerCar_Script.gir = 0.89F;
+				PlayerCar_Script.ThrottleFactor = 0.89F;
+				PlayerCar_Script.SteerScale = 0.89F;
 				GUI.Label(new Rect(30, 100, 100, 100), "Vel 270Km/h");
 				GUI.Label(new Rect(30, 140, 100, 100), "Potencia 410 Cv");
 			}
@@ -413,8 +413,8 @@ public class dificulta : MonoBehaviour
 			{
 				GUI.Label(new Rect(30, 180, 100, 100), "Tail");
 				
-				PlayerCar_Script.cb = 0.9F;
-				PlayerCar_Script.gir = 0.9F;
+				PlayerCar_Script.ThrottleFactor = 0.9F;
+				PlayerCar_Script.SteerScale = 0.9F;
 				GUI.Label(new Rect(30, 100, 100, 100), "Vel 280Km/h");
 				GUI.Label(new Rect(30, 140, 100, 100), "Potencia 320 Cv");
 			}
@@ -423,8 +423,8 @@ public class dificulta : MonoBehaviour
 			{
 				GUI.Label(new Rect(30, 180, 100, 100), "Old Style");
 				coste = 8;
-				PlayerCar_Script.cb = 0.95F;
-				PlayerCar_Script.gir = 0.89F;
+				PlayerCar_Script.ThrottleFactor = 0.95F;
+				PlayerCar_Script.SteerScale = 0.89F;
 				GUI.Label(new Rect(30, 100, 100, 100), "Vel 300Km/h");
 				GUI.Label(new Rect(30, 140, 100, 100), "Potencia 400 Cv");
 			}
@@ -433,8 +433,8 @@ public class dificulta : MonoBehaviour
 			{
 				GUI.Label(new Rect(30, 180, 100, 100), "Horse");
 				coste = 10;
-				PlayerCar_Script.cb = 0.99F;
-				PlayerCar_Script.gir = 0.99F;
+				PlayerCar_Script.ThrottleFactor = 0.99F;
+				PlayerCar_Script.SteerScale = 0.99F;
 				GUI.Label(new Rect(30, 100, 100, 100), "Vel 320Km/h");
 				GUI.Label(new Rect(30, 140, 100, 100), "Potencia 450 Cv");
 			}
@@ -442,8 +442,8 @@ public class dificulta : MonoBehaviour
 			if (SelectedCar >= 6 && SelectedCar < 7)
 			{
 				GUI.Label(new Rect(30, 180, 100, 100), "Cool");
-				PlayerCar_Script.cb = 1;
-				PlayerCar_Script.gir = 1;
+				PlayerCar_Script.ThrottleFactor = 1;
+				PlayerCar_Script.SteerScale = 1;
 				GUI.Label(new Rect(30, 100, 100, 100), "Vel 330Km/h");
 				GUI.Label(new Rect(30, 140, 100, 100), "Potencia 510 Cv");
 			}
@@ -451,8 +451,8 @@ public class dificulta : MonoBehaviour
 			{
 				GUI.Label(new Rect(30, 180, 100, 100), "Cabrio");
 				coste = 12;
-				PlayerCar_Script.cb = 1.05F;
-				PlayerCar_Script.gir = 1.1F;
+				PlayerCar_Script.ThrottleFactor = 1.05F;
+				PlayerCar_Script.SteerScale = 1.1F;
 				GUI.Label(new Rect(30, 100, 100, 100), "Vel 345Km/h");
 				GUI.Label(new Rect(30, 140, 100, 100), "Potencia 550 Cv");
 			}
@@ -461,8 +461,8 @@ public class dificulta : MonoBehaviour
 			{
 				GUI.Label(new Rect(30, 180, 100, 100), "Speed");
 				coste = 15;
-				PlayerCar_Script.cb = 1.1F;
-				PlayerCar_Script.gir = 1.1F;
+				PlayerCar_Script.ThrottleFactor = 1.1F;
+				PlayerCar_Script.SteerScale = 1.1F;
 				GUI.Label(new Rect(30, 100, 100, 100), "Vel 360Km/h");
 				GUI.Label(new Rect(30, 140, 100, 100), "Potencia 600 Cv");
 			}

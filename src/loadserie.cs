@@ -43,8 +43,7 @@ public class loadserie : MonoBehaviour
         if (Time.timeSinceLevelLoad > 90)//mas de 90 s 1st
             estrellas = 1; 
 
-        // Parsed every frame, so input1 must hold an integer string; a null or non-numeric value
-        // throws each frame.
+        // input1 holds the first line of Estre.txt, kept by ReadFile at Start.
         llas = int.Parse(input1);
 	}
     
@@ -70,7 +69,7 @@ public virtual  string  ReadFil ( string   filepathIncludingFileName   )
       }
     
 /// <summary>
-/// Same as ReadFil but stores the first line of Estre.txt in estre.
+/// Same as ReadFil but stores the first line of Estre.txt in estre and keeps the line in input1.
 /// </summary>
 public virtual  string  ReadFile ( string   filepathIncludingFileName   )
                 {
@@ -82,6 +81,7 @@ public virtual  string  ReadFile ( string   filepathIncludingFileName   )
               if (theLine == null)
                      break ; 
                  estre = int.Parse(theLine);
+                 input1 = theLine;
                  Debug.Log("Estre=" + theLine);
                  theReader.Close();
                return  theLine ;

@@ -48,7 +48,7 @@ public virtual  void  OnGUI ()
        
       GUI.color = Color.white;
        // won reaches 4 only after both checkpoints and the finish line were crossed in order.
-       if (PlayerCar_Script.won == 4) {//serie
+       if (PlayerCar_Script.RaceResult == 4) {//serie
            GUI.DrawTexture (new Rect (330, 50, 270, 270), victoria);
           
            GUI.color = Color.black;

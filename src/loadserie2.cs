@@ -42,7 +42,7 @@ public class loadserie2 : MonoBehaviour
         GUI.Label(new Rect(360, 280, 100, 100), inputa);
         GUI.skin.button.fontSize = 24;
         GUI.color = Color.white;
-        if (PlayerCar_Script.won == 4)
+        if (PlayerCar_Script.RaceResult == 4)
         {//serie 3
             GUI.DrawTexture(new Rect(330, 50, 270, 270), victoria);
 

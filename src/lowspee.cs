@@ -14,10 +14,10 @@ public class lowspee : MonoBehaviour
       if(other.tag == "Player") 
       {   
        // Skipped during the first 10 s of the level, so the start grid is not treated as stuck.
-       if(PlayerCar_Script.spe < 10 && Highspee.low == 0 && Time.timeSinceLevelLoad > 10)
+       if(PlayerCar_Script.SpeedKmh < 10 && Highspee.SpeedZoneActive == 0 && Time.timeSinceLevelLoad > 10)
        StartCoroutine(WaitAndPrint(4.0f));    
-        Highspee.low = 0;
-        PlayerCar_Script.cb = 0.5f;
+        Highspee.SpeedZoneActive = 0;
+        PlayerCar_Script.ThrottleFactor = 0.5f;
       }   
         else if (other.tag == "Respawn")
            PlayerCar_Script.volcado = 1;
