@@ -1,7 +1,6 @@
 // The start: plays the engine's part for the game's scripts. It builds the two levels in code, runs
 // frames, takes typed commands (one a line on standard input) and prints what OnGUI draws.
 using System;
-using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
 using System.Linq;
@@ -21,7 +20,14 @@ public static class Host
 		while ((line = Console.ReadLine ()) != null && line.Trim () != "quit")
 		{
 			Console.WriteLine ("> " + line);
-			Console.Write (Run (line));
+			try
+			{
+				Console.Write (Run (line));
+			}
+			catch (Exception e)
+			{
+				Console.WriteLine ("error: " + e.Message);
+			}
 		}
 	}
 

@@ -178,6 +178,18 @@ public class RaceTests : Play
 	}
 
 	[Fact]
+	public void TheFastZoneSetsThrottleByCarBand ()
+	{
+		Race ();
+		foreach ((int car, float factor) in new[] { (0, 0.8f), (2, 0.89f), (4, 0.95f), (5, 0.99f), (6, 1f), (7, 1.05f), (8, 1.1f) })
+		{
+			dificulta.SelectedCar = car;
+			Run ("trigger Highspee PlayerCar");
+			Assert.Equal (factor, PlayerCar_Script.ThrottleFactor);
+		}
+	}
+
+	[Fact]
 	public void TheStuckCheckNeedsTimeASlowCarAndNoFastZone ()
 	{
 		Race ();

@@ -67,7 +67,7 @@ namespace UnityEngine
 			return Tree ().SelectMany (g => g.components).Where (type.IsInstanceOfType).ToArray ();
 		}
 
-		public IEnumerable<GameObject> Tree ()
+		internal IEnumerable<GameObject> Tree ()
 		{
 			yield return this;
 			foreach (Transform child in transform.children)
