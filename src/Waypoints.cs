@@ -33,10 +33,9 @@ public class Waypoints : MonoBehaviour
 	*/
 	public virtual Vector3 GetDirection (Transform ai)
 	{
-		Transform[] points = Points ();
-		if (Vector3.Distance (ai.position, points[current].position) <= reachRadius)
-			current = (current + 1) % points.Length;
-		return Flat (points[current].position - ai.position);
+		if (!AwayFromWaypoint (ai, reachRadius))
+			current = (current + 1) % Points ().Length;
+		return Flat (Points ()[current].position - ai.position);
 	}
 	#endregion
 	
