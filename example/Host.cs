@@ -67,7 +67,11 @@ public static class Host
 		int frames = 0;
 		switch (w[0])
 		{
-			case "load": Load (w[1], w.Length > 2 ? w[2] : "loadserie"); break;
+			case "load":
+				if (w[1] != "menu2" && w[1] != "race")
+					return "the example does not build level " + w[1] + "\n";
+				Load (w[1], w.Length > 2 ? w[2] : "loadserie");
+				break;
 			case "frames": frames = int.Parse (w[1]); break;
 			case "wait": frames = (int)Math.Round (F (w[1]) * 60); break;
 			case "touch": Input.mousePosition = new Vector3 (F (w[1]), F (w[2]), 0); Input.mouseHeld = true; frames = 1; break;

@@ -116,7 +116,7 @@ public static class Levels
 		ammo.customSkin.styles["CustomText"] = new GUIStyle ();
 		TextureButton button = Script<TextureButton> ();
 		Textures (button);
-		button.gameObject.AddComponent<GUITexture> ();
+		button.gameObject.AddComponent<GUITexture> ().texture = button.normalTexture;
 		button.levelToLoad = "menu2";
 		Script<Smoke> ().gameObject.AddComponent<ParticleEmitter> ().gameObject.AddComponent<ParticleAnimator> ();
 		Script<enemigo> ();

@@ -20,7 +20,7 @@ public class RaceFinishTrigger : MonoBehaviour
     if (other.tag == "Player"){
       if (PlayerCar_Script.RaceResult == 0)
          PlayerCar_Script.RaceResult = 1;
-      // Not else-if: won 0 becomes 1, which does not equal 3, so one crossing never skips straight
+      // Not else-if: RaceResult 0 becomes 1, which does not equal 3, so one crossing never skips straight
       // to 4.
       if (PlayerCar_Script.RaceResult == 3){
        PlayerCar_Script.RaceResult = 4;

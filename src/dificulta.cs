@@ -377,7 +377,7 @@ public class dificulta : MonoBehaviour
 					SelectedCar += 8;
 				else
 					SelectedCar--;
-			// Each car block sets PlayerCar_Script.cb and gir every frame while that car is shown,
+			// Each car block sets PlayerCar_Script.ThrottleFactor and SteerScale every frame while that car is shown,
 			// so the last car viewed sets them. Cars 0, 3 and 6 have no coste line, so coste keeps
 			// the value from the car shown before them.
 			if (SelectedCar >= 0 && SelectedCar < 1)

@@ -47,7 +47,7 @@ public virtual  void  OnGUI ()
        GUI.skin.button.fontSize = 24;
        
       GUI.color = Color.white;
-       // won reaches 4 only after both checkpoints and the finish line were crossed in order.
+       // RaceResult reaches 4 only after both checkpoints and the finish line were crossed in order.
        if (PlayerCar_Script.RaceResult == 4) {//serie
            GUI.DrawTexture (new Rect (330, 50, 270, 270), victoria);
           

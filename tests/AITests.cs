@@ -102,19 +102,16 @@ public class AITests : Play
 		Assert.Contains ("Group (110,47,117,21)", screen);
 		Assert.Contains ("Group (110,15,117,21)", screen);
 		Assert.False (StaticVars.b_isGameOver);
-		Assert.Contains ("Label (540,37.8,80,25) 9", Run ("send AIRunner WaitForShot", "frames 1"));
+		Assert.Contains ("Label (540,37.8,80,25) 9", Run ("move AIRunner 5 0 5", "send AIRunner WaitForShot", "frames 1"));
 		Assert.Equal (9, Get<RocketLauncher> ("AIRunner/RocketLauncher").ammoCount);
-		Assert.Contains (Engine.objects, g => g.name == "Rocket(Clone)");
+		Assert.Equal (new Vector3 (5, 0, 5), Host.Find ("Rocket(Clone)").transform.position);
 		GUITexture button = Get<GUITexture> ("TextureButton");
 		Assert.False (button.enabled);
-		Run ("collide PlayerCar Rocket", "collide PlayerCar Rocket", "collide PlayerCar Rocket", "collide PlayerCar Rocket", "frames 2");
+		Assert.Contains ("GUITexture normalTexture", Run ("collide PlayerCar Rocket", "collide PlayerCar Rocket", "collide PlayerCar Rocket", "collide PlayerCar Rocket", "frames 2"));
 		Assert.Equal (0, Get<New3PSController> ("PlayerCar").hp);
 		Assert.True (StaticVars.b_isGameOver);
-		Assert.True (button.enabled);
-		Run ("send TextureButton OnMouseEnter");
-		Assert.Equal ("rollOverTexture", button.texture.name);
-		Run ("send TextureButton OnMouseExit");
-		Assert.Equal ("normalTexture", button.texture.name);
+		Assert.Contains ("GUITexture rollOverTexture", Run ("send TextureButton OnMouseEnter", "frames 1"));
+		Assert.Contains ("GUITexture normalTexture", Run ("send TextureButton OnMouseExit", "frames 1"));
 		Assert.DoesNotContain ("level", Run ("send TextureButton OnMouseUp", "wait 0.9"));
 		Assert.Contains ("level menu2", Run ("wait 0.2"));
 	}
@@ -141,8 +138,8 @@ public class AITests : Play
 		Assert.NotEqual (still, mesh.rotation);
 		Run ("slip PlayerCar 1", "frames 1");
 		Assert.DoesNotContain (Engine.objects, g => g.name == "SlipPrefab(Clone)");
-		Run ("slip PlayerCar 3", "frames 1");
-		Assert.Contains (Engine.objects, g => g.name == "SlipPrefab(Clone)");
+		Run ("move PlayerCar/FrontLeftWheel -1 0.5 1.5", "slip PlayerCar 3", "frames 1");
+		Assert.Equal (new Vector3 (-1, 0, 1.5f), Host.Find ("SlipPrefab(Clone)").transform.position);
 	}
 
 	[Fact]
@@ -150,9 +147,8 @@ public class AITests : Play
 	{
 		Run ("load race", "rpm PlayerCar 300", "steer 1");
 		Assert.Equal (400, Get<tacho_transform> ("PlayerCar/tacho_transform").rpm);
-		Quaternion turned = Get<Transform> ("PlayerCar/stearingwheel_transform").localRotation;
-		Run ("steer 0");
-		Assert.NotEqual (turned, Get<Transform> ("PlayerCar/stearingwheel_transform").localRotation);
+		Assert.Equal (Quaternion.Euler (320, 245, 0) * Quaternion.Euler (-40, 0, 0), Get<Transform> ("PlayerCar/tacho_transform").localRotation);
+		Assert.Equal (Quaternion.Euler (1, 17, -40) * Quaternion.Euler (280.9997f, 0, 0), Get<Transform> ("PlayerCar/stearingwheel_transform").localRotation);
 	}
 
 	[Fact]

@@ -35,8 +35,12 @@ public class MenuTests : Play
 	public void BuyingACarPaysItsPriceInStars ()
 	{
 		Save ("Estre.txt", "10");
-		Assert.Contains ("Button (200,50,200,150) 5 COMPRAR", Run ("load menu2", "frames 1", Plus, Plus, "frames 1"));
-		Run (Buy, "frames 1");
+		Run ("load menu2", "frames 1", Plus);
+		Assert.Contains ("Button (200,50,200,150) 5 COMPRAR", Run (Plus));
+		Run (Buy);
+		string owned = Run ("frames 1");
+		Assert.Contains ("siguiente", owned);
+		Assert.DoesNotContain ("COMPRAR", owned);
 		Assert.Equal ("2", Saved ("car"));
 		Assert.Equal ("10", Saved ("car2"));
 		Assert.Equal ("5", Saved ("Estre.txt"));
@@ -76,6 +80,8 @@ public class MenuTests : Play
 		Assert.Contains ("Campeonatos", Run ("frames 1"));
 		Save ("serie.txt", "2");
 		Assert.Contains ("siguiente", Run ("frames 2"));
+		Run (Minus, Minus, Minus);
+		Assert.Contains ("siguiente", Run ("frames 1"));
 	}
 
 	[Fact]

@@ -33,9 +33,9 @@ public class RaceTests : Play
 	{
 		Race ();
 		WheelCollider back = Get<WheelCollider> ("PlayerCar/BackLeftWheel"), front = Get<WheelCollider> ("PlayerCar/FrontLeftWheel");
-		Run ("touch 100 100");
+		Run ("wait 4.9", "touch 100 100");
 		Assert.Equal (0, back.motorTorque);
-		Run ("wait 5", "touch 100 100");
+		Run ("wait 0.1");
 		Assert.Equal (600 / 4.31f * 0.8f * 0.8f, back.motorTorque, 3);
 		Run ("release", "touch 500 100");
 		Assert.Equal (600 / 4.31f * -1.5f * 0.8f * 0.8f, back.motorTorque, 3);
@@ -98,7 +98,10 @@ public class RaceTests : Play
 		Assert.Contains ("DrawTexture (425,55,130,260) copa", screen);
 		Assert.Contains ("DrawTexture (145,65,180,60) strellas3", screen);
 		Assert.Equal (runner.x, Get<Transform> ("AIRunner").position.x);
-		Run ("wait 20");
+		Run ("wait 19.9");
+		Assert.Equal (0, Get<ParticleSystem> ("PlayerCar").maxParticles);
+		Assert.Equal (0.8f, PlayerCar_Script.ThrottleFactor);
+		Run ("wait 0.2");
 		Assert.Equal (50000, Get<ParticleSystem> ("PlayerCar").maxParticles);
 		Assert.Equal (0.1f, PlayerCar_Script.ThrottleFactor);
 	}
@@ -152,7 +155,7 @@ public class RaceTests : Play
 		Assert.Contains ("Has ganado la serie Internacional", screen);
 		Assert.Contains ("level menu2", Run ("click 400 320"));
 		Assert.Equal ("2", Saved ("serie.txt"));
-		Assert.NotNull (Host.Find ("dificulta"));
+		Assert.Contains ("Estrellas", Run ("frames 1"));
 
 		Race ("loadserie2");
 		Assert.Contains ("Has ganado la serie Mundial", Lap () + Run ("frames 1"));
@@ -202,10 +205,14 @@ public class RaceTests : Play
 	public void TheRoofTouchingAZoneLevelsTheCar ()
 	{
 		Race ();
-		Get<Transform> ("PlayerCar").rotation = Quaternion.Euler (0, 0, 170);
-		Run ("trigger lowspee PlayerCar/Roof", "frames 1");
-		Assert.Equal (1, PlayerCar_Script.volcado);
-		Assert.Equal (0, Get<Transform> ("PlayerCar").rotation.z);
+		foreach (string zone in new[] { "lowspee", "Highspee" })
+		{
+			PlayerCar_Script.volcado = 0;
+			Get<Transform> ("PlayerCar").rotation = Quaternion.Euler (0, 0, 170);
+			Run ("trigger " + zone + " PlayerCar/Roof", "frames 1");
+			Assert.Equal (1, PlayerCar_Script.volcado);
+			Assert.Equal (0, Get<Transform> ("PlayerCar").rotation.z);
+		}
 	}
 
 	[Fact]

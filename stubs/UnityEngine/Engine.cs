@@ -44,7 +44,8 @@ namespace UnityEngine
 		static List<MonoBehaviour> Behaviours () { return objects.SelectMany (g => g.components).OfType<MonoBehaviour> ().ToList (); }
 
 		/// <summary>
-		/// One frame: Start once, Update, due coroutines and Invokes, then OnGUI.
+		/// One frame: Start once, Update, due coroutines and Invokes, then OnGUI for the frame's input and
+		/// again to repaint with none; the repaint's draws, after each enabled GUITexture, are the record.
 		/// </summary>
 		public static void Frame ()
 		{
@@ -62,14 +63,22 @@ namespace UnityEngine
 				routines.Remove (r);
 				Step (r.owner, r.routine);
 			}
+			Gui (all);
+			Input.mouseUp = false;
+			Input.key = null;
 			draws.Clear ();
+			foreach (GUITexture t in objects.SelectMany (g => g.components).OfType<GUITexture> ().Where (t => t.enabled))
+				draws.Add ("GUITexture " + t.texture);
+			Gui (all);
+		}
+
+		static void Gui (List<MonoBehaviour> all)
+		{
 			foreach (MonoBehaviour b in all)
 			{
 				GUI.Reset ();
 				Send (b, "OnGUI", null);
 			}
-			Input.mouseUp = false;
-			Input.key = null;
 		}
 
 		/// <summary>

@@ -31,12 +31,16 @@ namespace UnityEngine
 		public static void DrawTexture (Rect position, Texture image) { Draw ("DrawTexture", position, image); }
 
 		/// <summary>
-		/// True when mouse button 0 went up this frame inside the rect (GUI y runs down from the top).
+		/// True when mouse button 0 went up this frame inside the rect (GUI y runs down from the top);
+		/// the first button that takes the click uses it up.
 		/// </summary>
 		public static bool Button (Rect position, object content, GUIStyle style)
 		{
 			Rect r = Draw ("Button", position, content);
-			return Input.mouseUp && r.Contains (new Vector2 (Input.mousePosition.x, Screen.height - Input.mousePosition.y));
+			if (!Input.mouseUp || !r.Contains (new Vector2 (Input.mousePosition.x, Screen.height - Input.mousePosition.y)))
+				return false;
+			Input.mouseUp = false;
+			return true;
 		}
 
 		public static void BeginGroup (Rect position) { groups.Push (Draw ("Group", position, null)); }

@@ -120,11 +120,25 @@ namespace UnityEngine
 
 	public class Transform : Component
 	{
-		public Vector3 position;
+		Vector3 worldPosition;
 		public Quaternion rotation = Quaternion.identity;
 		public Vector3 localScale = new Vector3 (1, 1, 1);
 		public readonly List<Transform> children = new List<Transform> ();
 		Transform parentTransform;
+
+		/// <summary>
+		/// The world position; setting it moves the children by the same amount.
+		/// </summary>
+		public Vector3 position
+		{
+			get { return worldPosition; }
+			set
+			{
+				foreach (Transform child in children)
+					child.position = child.position + (value - worldPosition);
+				worldPosition = value;
+			}
+		}
 
 		public Transform parent
 		{

@@ -36,10 +36,17 @@ namespace UnityEngine
 		public WheelFrictionCurve sidewaysFriction;
 		public WheelHit groundHit;
 
+		/// <summary>
+		/// The host's sideways slip, at the point where the suspension ray from the centre meets a
+		/// collider; false when it meets none.
+		/// </summary>
 		public bool GetGroundHit (out WheelHit hit)
 		{
 			hit = groundHit;
-			return true;
+			RaycastHit ground;
+			bool grounded = Physics.Raycast (transform.TransformPoint (center), -transform.up, out ground, suspensionDistance + radius);
+			hit.point = ground.point;
+			return grounded;
 		}
 	}
 
