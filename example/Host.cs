@@ -68,9 +68,8 @@ public static class Host
 		switch (w[0])
 		{
 			case "load":
-				if (w[1] != "menu2" && w[1] != "race")
+				if (!Load (w[1], w.Length > 2 ? w[2] : "loadserie"))
 					return "the example does not build level " + w[1] + "\n";
-				Load (w[1], w.Length > 2 ? w[2] : "loadserie");
 				break;
 			case "frames": frames = int.Parse (w[1]); break;
 			case "wait": frames = (int)Math.Round (F (w[1]) * 60); break;
@@ -102,8 +101,7 @@ public static class Host
 			foreach (string level in Engine.levels)
 			{
 				output.AppendLine ("level " + level);
-				if (level == "menu2" || level == "race")
-					Load (level, series);
+				Load (level, series);
 			}
 			Engine.levels.Clear ();
 		}
@@ -156,9 +154,15 @@ public static class Host
 		return Convert.ToString (value, CultureInfo.InvariantCulture);
 	}
 
-	static void Load (string level, string seriesScript)
+	/// <summary>
+	/// Builds menu2 or race; false for a level the example does not build.
+	/// </summary>
+	static bool Load (string level, string seriesScript)
 	{
+		if (level != "menu2" && level != "race")
+			return false;
 		series = seriesScript;
 		Engine.Load (level == "menu2" ? () => Levels.Menu2 (dataDir) : (Action)(() => Levels.Race (seriesScript)));
+		return true;
 	}
 }

@@ -33,9 +33,10 @@ public class Waypoints : MonoBehaviour
 	*/
 	public virtual Vector3 GetDirection (Transform ai)
 	{
+		Transform[] points = Points ();
 		if (!AwayFromWaypoint (ai, reachRadius))
-			current = (current + 1) % Points ().Length;
-		return Flat (Points ()[current].position - ai.position);
+			current = (current + 1) % points.Length;
+		return Flat (points[current].position - ai.position);
 	}
 	#endregion
 	

@@ -41,7 +41,9 @@ namespace UnityEngine
 				Send (c, "Awake", null);
 		}
 
-		static List<MonoBehaviour> Behaviours () { return objects.SelectMany (g => g.components).OfType<MonoBehaviour> ().ToList (); }
+		internal static IEnumerable<T> Components<T> () { return objects.SelectMany (g => g.components).OfType<T> (); }
+
+		static List<MonoBehaviour> Behaviours () { return Components<MonoBehaviour> ().ToList (); }
 
 		/// <summary>
 		/// One frame: Start once, Update, due coroutines and Invokes, then OnGUI for the frame's input and
@@ -67,7 +69,7 @@ namespace UnityEngine
 			Input.mouseUp = false;
 			Input.key = null;
 			draws.Clear ();
-			foreach (GUITexture t in objects.SelectMany (g => g.components).OfType<GUITexture> ().Where (t => t.enabled))
+			foreach (GUITexture t in Components<GUITexture> ().Where (t => t.enabled))
 				draws.Add ("GUITexture " + t.texture);
 			Gui (all);
 		}

@@ -112,7 +112,7 @@ namespace UnityEngine
 			hitInfo = new RaycastHit ();
 			Vector3 d = direction.normalized;
 			bool found = false;
-			foreach (BoxCollider box in Engine.objects.SelectMany (g => g.components).OfType<BoxCollider> ())
+			foreach (BoxCollider box in Engine.Components<BoxCollider> ())
 			{
 				Vector3 c = box.transform.position + box.center;
 				float enter = float.NegativeInfinity, exit = float.PositiveInfinity;
