@@ -128,7 +128,7 @@ public class AIController : MonoBehaviour
 				f_verticalSpeed=-1.0f;
 				f_moveSpeed = 0;
 				}
-			f_moveSpeed=Time.timeSinceLevelLoad*2;
+			else f_moveSpeed=Time.timeSinceLevelLoad*2;
 			}
 		else f_moveSpeed = walkSpeed*dificultad*enemigo.nivenemigo;
 		

@@ -23,8 +23,9 @@ public class Curva : MonoBehaviour {
 			}
 		if (other.tag=="Player"){
 			tipo=1;
-			// Every entry starts its own timer, so an earlier timer can clear the icon before a
-			// later one ends.
+			// Every entry stops the running timer and starts its own, so the icon shows until 2 s
+			// after the last entry.
+			StopAllCoroutines();
 			StartCoroutine(WaitAndPrint(2.0f));
 		}
     }

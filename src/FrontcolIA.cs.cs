@@ -2,8 +2,8 @@ using UnityEngine;
 using System.Collections.Generic;
 
 /// <summary>
-/// Computer car that always drives forward. Grip, centre of mass and drag are recomputed from speed
-/// every frame.
+/// Computer car that drives forward, and in reverse for the frame after a collision. Grip, centre of
+/// mass and drag are recomputed from speed every frame.
 /// </summary>
 public class FrontcolIA : MonoBehaviour
 {
@@ -25,7 +25,7 @@ public class FrontcolIA : MonoBehaviour
     int currentWaypoint=0;
 	
 	private float inputSteer=0;
-	private float inputTorque=0;
+	private float inputTorque=1;
 	public float mass_center=0.2f;
 	public float slip1;
 	public float slip2;
@@ -46,7 +46,6 @@ public class FrontcolIA : MonoBehaviour
 	
 	void Update()
     {
-		inputTorque =1.0f;
 		
 		
 		// Front grip falls as speed rises. At 0 m/s the raw value 0.252 is clamped to 0.022. At 20
@@ -83,6 +82,7 @@ public class FrontcolIA : MonoBehaviour
 		
 		BackLeftWheel.motorTorque = EngineTorque / GearRatio[CurrentGear] * inputTorque;
 		BackRightWheel.motorTorque = EngineTorque / GearRatio[CurrentGear] * inputTorque;
+		inputTorque =1.0f;
     }
     
 

@@ -138,36 +138,34 @@ public class PlayerCar_Script : MonoBehaviour
 		if (SpeedKmh<1) SpeedKmh=0;
 	}
 	else SpeedKmh = (int) (rigidbody.velocity.magnitude * 2.63f);
-	if (transform.rotation.z<100)
+	if (transform.eulerAngles.z>100)
 	{
-	if (transform.rotation.z>260) {
-	var hu=transform.rotation.z-180;
-	var stickpig = transform.rotation;
+	if (transform.eulerAngles.z<260) {
+	var hu=transform.eulerAngles.z-180;
+	var stickpig = transform.eulerAngles;
 	stickpig.z = hu;
-	transform.rotation = stickpig;
+	transform.eulerAngles = stickpig;
 	var square = 0;
-	var circle = transform.rotation;
+	var circle = transform.eulerAngles;
 	circle.z = square;
-	transform.rotation = circle;}
+	transform.eulerAngles = circle;}
 	}
 		if (volcado==1) {
-	var hu=transform.rotation.z-180;
-	var stickpig = transform.rotation;
+	var hu=transform.eulerAngles.z-180;
+	var stickpig = transform.eulerAngles;
 	stickpig.z = hu;
-	transform.rotation = stickpig;
+	transform.eulerAngles = stickpig;
 	var square = 0;
-	var circle = transform.rotation;
+	var circle = transform.eulerAngles;
 	circle.z = square;
-	transform.rotation = circle;	
-			if (transform.rotation.z<100)
+	transform.eulerAngles = circle;	
+			if (transform.eulerAngles.z<100 || transform.eulerAngles.z>260)
 	{
-	if (transform.rotation.z>260) {
 	volcado=0;
 	var thisiscrazy = 0;
-	var innovative = transform.rotation;
+	var innovative = transform.eulerAngles;
 	innovative.z = thisiscrazy;
-	transform.rotation = innovative;
-}
+	transform.eulerAngles = innovative;
 	}
 		}
 		// For the first 5 seconds only the else branch runs, clearing throttle and x velocity

@@ -20,7 +20,8 @@ public class curvarl : MonoBehaviour {
 	public virtual void OnTriggerEnter(Collider other) {
 		if (other.tag == "Player") {
 			this.tipo = 1;
-			// A new 2 s timer starts on every entry. The first timer to finish hides the image.
+			// Each entry restarts the 2 s timer, so the image shows until 2 s after the last entry.
+			this.StopAllCoroutines();
 			this.StartCoroutine(this.WaitAndPrint((float)2));
 		}
 	}

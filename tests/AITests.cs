@@ -20,6 +20,10 @@ public class AITests : Play
 		Assert.Equal (-1.2f, body.centerOfMass.y, 5);
 		Assert.Equal (0.08f, body.drag, 5);
 		Assert.Equal (4, ((List<Transform>)Private (Get<FrontcolIA> ("AICar"), "waypoints")).Count);
+		Run ("collide AICar PlayerCar", "frames 1");
+		Assert.True (back.motorTorque < 0);
+		Run ("frames 1");
+		Assert.True (back.motorTorque > 0);
 	}
 
 	[Fact]

@@ -205,14 +205,23 @@ public class RaceTests : Play
 	public void TheRoofTouchingAZoneLevelsTheCar ()
 	{
 		Race ();
+		Transform car = Get<Transform> ("PlayerCar");
 		foreach (string zone in new[] { "lowspee", "Highspee" })
 		{
-			PlayerCar_Script.volcado = 0;
-			Get<Transform> ("PlayerCar").rotation = Quaternion.Euler (0, 0, 170);
-			Run ("trigger " + zone + " PlayerCar/Roof", "frames 1");
+			car.rotation = Quaternion.Euler (0, 0, 90);
+			Run ("trigger " + zone + " PlayerCar/Roof");
 			Assert.Equal (1, PlayerCar_Script.volcado);
-			Assert.Equal (0, Get<Transform> ("PlayerCar").rotation.z);
+			Run ("frames 1");
+			Assert.Equal (0, PlayerCar_Script.volcado);
+			Assert.Equal (0, car.rotation.z, 4);
 		}
+		// Once level, a lean is left alone, and a car upside down rights itself with no zone.
+		car.rotation = Quaternion.Euler (0, 0, 30);
+		Run ("frames 1");
+		Assert.Equal (Quaternion.Euler (0, 0, 30), car.rotation);
+		car.rotation = Quaternion.Euler (0, 0, 170);
+		Run ("frames 1");
+		Assert.Equal (0, car.rotation.z, 4);
 	}
 
 	[Fact]

@@ -83,6 +83,8 @@ namespace UnityEngine
 			}
 		}
 
+		internal static void Stop (MonoBehaviour owner) { routines.RemoveAll (r => r.owner == owner); }
+
 		/// <summary>
 		/// Runs a coroutine to its next yield; a WaitForSeconds puts it off by that much scaled time.
 		/// </summary>

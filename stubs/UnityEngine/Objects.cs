@@ -109,6 +109,11 @@ namespace UnityEngine
 	{
 		public void StartCoroutine (IEnumerator routine) { Engine.Step (this, routine); }
 
+		/// <summary>
+		/// Drops this behaviour's waiting coroutines (in this stand-in, its Invokes too).
+		/// </summary>
+		public void StopAllCoroutines () { Engine.Stop (this); }
+
 		public void Invoke (string methodName, float time) { StartCoroutine (Later (methodName, time)); }
 
 		IEnumerator Later (string methodName, float time)
@@ -155,6 +160,22 @@ namespace UnityEngine
 		{
 			get { return parent == null ? rotation : parent.rotation.Inverse () * rotation; }
 			set { rotation = parent == null ? value : parent.rotation * value; }
+		}
+
+		/// <summary>
+		/// The rotation as Quaternion.Euler's degrees, each read back in 0..360.
+		/// </summary>
+		public Vector3 eulerAngles
+		{
+			get
+			{
+				Quaternion q = rotation;
+				float x = (float)(Math.Asin (Math.Clamp (2 * (q.w * q.x - q.y * q.z), -1, 1)) * 180 / Math.PI);
+				float y = (float)(Math.Atan2 (2 * (q.x * q.z + q.w * q.y), 1 - 2 * (q.x * q.x + q.y * q.y)) * 180 / Math.PI);
+				float z = (float)(Math.Atan2 (2 * (q.x * q.y + q.w * q.z), 1 - 2 * (q.x * q.x + q.z * q.z)) * 180 / Math.PI);
+				return new Vector3 ((x + 360) % 360, (y + 360) % 360, (z + 360) % 360);
+			}
+			set { rotation = Quaternion.Euler (value.x, value.y, value.z); }
 		}
 
 		public Vector3 up { get { return rotation * Vector3.up; } }
