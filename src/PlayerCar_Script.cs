@@ -106,7 +106,7 @@ public class PlayerCar_Script : MonoBehaviour
 	public float vSbarValue1;
 	void Start () {
 		
-		// Only a starting value: after the countdown, line 208 rewrites the centre-of-mass height
+		// Only a starting value: after the countdown, Update rewrites the centre-of-mass height
 		// every frame.
 		float uh = -0.2f;
 		var mydummyvector = rigidbody.centerOfMass;

@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// First checkpoint: moves won from 1 to 2 only after the finish line was crossed once.
+/// First checkpoint: moves RaceResult from 1 to 2 only after the finish line was crossed once.
 /// </summary>
 [System.Serializable]
 public class RaceCheckpointOne : MonoBehaviour

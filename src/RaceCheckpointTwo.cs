@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Second checkpoint: moves won from 2 to 3, arming the finish line for victory.
+/// Second checkpoint: moves RaceResult from 2 to 3, arming the finish line for victory.
 /// </summary>
 [System.Serializable]
 public class RaceCheckpointTwo : MonoBehaviour

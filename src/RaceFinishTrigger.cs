@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Finish line: sets won to 1 on the first pass and to 4 once both checkpoints were crossed.
+/// Finish line: sets RaceResult to 1 on the first pass and to 4 once both checkpoints were crossed.
 /// </summary>
 [System.Serializable]
 public class RaceFinishTrigger : MonoBehaviour

@@ -3,7 +3,7 @@ using System.IO;
 using UnityEngine;
 
 /// <summary>
-/// Victory screen for one series: once the finish trigger sets won to 4, it shows the result and
+/// Victory screen for one series: once the finish trigger sets RaceResult to 4, it shows the result and
 /// saves progress.
 /// </summary>
 [System.Serializable]
