@@ -10,8 +10,8 @@ public class DrawWaypointGizmos_Script : MonoBehaviour
 	/// GetComponentsInChildren includes this object's own transform, so it gets a sphere too.
 	/// </summary>
 	void OnDrawGizmos() {
-		var a = gameObject.GetComponentsInChildren(typeof(Transform));
+		var points = gameObject.GetComponentsInChildren(typeof(Transform));
 		
-		foreach (Transform ua in a) Gizmos.DrawSphere(ua.position, 2);
+		foreach (Transform point in points) Gizmos.DrawSphere(point.position, 2);
 	}
 }

@@ -108,10 +108,9 @@ public class PlayerCar_Script : MonoBehaviour
 		
 		// Only a starting value: after the countdown, Update rewrites the centre-of-mass height
 		// every frame.
-		float uh = -0.2f;
-		var mydummyvector = rigidbody.centerOfMass;
-		mydummyvector.y = uh;
-		rigidbody.centerOfMass = mydummyvector;
+		var startCenterOfMass = rigidbody.centerOfMass;
+		startCenterOfMass.y = -0.2f;
+		rigidbody.centerOfMass = startCenterOfMass;
 			// The GUI rectangles below are laid out for this fixed 600x360 screen.
 			Screen.SetResolution (600, 360, true );
 	volcado = 0;
@@ -130,10 +129,9 @@ public class PlayerCar_Script : MonoBehaviour
 	if (ThrottleFactor==0) 
 	{
 		
-		var huk = -32;
-		var thispig = rigidbody.velocity;
-		thispig.y = huk;
-		rigidbody.velocity = thispig;
+		var pressedVelocity = rigidbody.velocity;
+		pressedVelocity.y = -32;
+		rigidbody.velocity = pressedVelocity;
 		if (SpeedKmh>1) SpeedKmh-=2;
 		if (SpeedKmh<1) SpeedKmh=0;
 	}
@@ -141,31 +139,26 @@ public class PlayerCar_Script : MonoBehaviour
 	if (transform.eulerAngles.z>100)
 	{
 	if (transform.eulerAngles.z<260) {
-	var hu=transform.eulerAngles.z-180;
-	var stickpig = transform.eulerAngles;
-	stickpig.z = hu;
-	transform.eulerAngles = stickpig;
-	var square = 0;
-	var circle = transform.eulerAngles;
-	circle.z = square;
-	transform.eulerAngles = circle;}
+	var flipped = transform.eulerAngles;
+	flipped.z -= 180;
+	transform.eulerAngles = flipped;
+	var levelled = transform.eulerAngles;
+	levelled.z = 0;
+	transform.eulerAngles = levelled;}
 	}
 		if (volcado==1) {
-	var hu=transform.eulerAngles.z-180;
-	var stickpig = transform.eulerAngles;
-	stickpig.z = hu;
-	transform.eulerAngles = stickpig;
-	var square = 0;
-	var circle = transform.eulerAngles;
-	circle.z = square;
-	transform.eulerAngles = circle;	
+	var flipped = transform.eulerAngles;
+	flipped.z -= 180;
+	transform.eulerAngles = flipped;
+	var levelled = transform.eulerAngles;
+	levelled.z = 0;
+	transform.eulerAngles = levelled;	
 			if (transform.eulerAngles.z<100 || transform.eulerAngles.z>260)
 	{
 	volcado=0;
-	var thisiscrazy = 0;
-	var innovative = transform.eulerAngles;
-	innovative.z = thisiscrazy;
-	transform.eulerAngles = innovative;
+	var upright = transform.eulerAngles;
+	upright.z = 0;
+	transform.eulerAngles = upright;
 	}
 		}
 		// For the first 5 seconds only the else branch runs, clearing throttle and x velocity
@@ -296,18 +289,18 @@ public class PlayerCar_Script : MonoBehaviour
 	/// </summary>
 	public void ShiftGears() 
 	{ 
-		var romin = CurrentGear;
+		var appropriateGear = CurrentGear;
 		if (EngineRPM >= MaxEngineRPM) 
 		{ 
 			for(var i = 0;i<GearRatio.Length;i++) 
 			{ 
 				if(BackLeftWheel.rpm * GearRatio[i] < MaxEngineRPM) 
 				{ 
-				romin=i; 
+				appropriateGear=i; 
 				break; 
 				} 
 			} 
-			CurrentGear = romin; 
+			CurrentGear = appropriateGear; 
 		} 
 		if (EngineRPM <= MinEngineRPM) 
 		{ 
@@ -315,11 +308,11 @@ public class PlayerCar_Script : MonoBehaviour
 			{ 
 				if(BackRightWheel.rpm * GearRatio[j] > MinEngineRPM) 
 				{ 
-					romin=j; 
+					appropriateGear=j; 
 				break; 
 				} 
 			} 
-			CurrentGear = romin; 
+			CurrentGear = appropriateGear; 
 		} 
 	} 
 	
@@ -354,18 +347,16 @@ public class PlayerCar_Script : MonoBehaviour
 		 GUI.color = Color.yellow;
 		GUI.Label(new Rect (225,155,200,100),"CORRE", GUI.skin.button);
 	}
-	var a = 0.0;
-	a = System.Math.Round(Time.timeSinceLevelLoad,2);
-	GUI.Label(new Rect (375,5,100,300),a.ToString()+" Seg");
+	var elapsed = System.Math.Round(Time.timeSinceLevelLoad,2);
+	GUI.Label(new Rect (375,5,100,300),elapsed.ToString()+" Seg");
 		// This repeats Update's block. OnGUI may run several times a frame, so the decay is
 		// applied more often.
 		if (ThrottleFactor==0) 
 	{
 		
-		var hukb = -32;
-		var hukc = rigidbody.velocity;
-		hukc.y = hukb;
-		rigidbody.velocity = hukc;
+		var pressedVelocity = rigidbody.velocity;
+		pressedVelocity.y = -32;
+		rigidbody.velocity = pressedVelocity;
 		if (SpeedKmh>1) SpeedKmh-=2;
 		if (SpeedKmh<1) SpeedKmh=0;
 	}
@@ -392,9 +383,8 @@ public class PlayerCar_Script : MonoBehaviour
 		GUI.DrawTexture(new Rect (448,0,152,120),gauge);
 		// The needle sits at 50° at rest plus 2.1° per unit of speed. RotateAroundPivot turns all
 		// later GUI drawing, so the needle must stay last.
-		var sa = 0.0f;
-		sa = rigidbody.velocity.magnitude*2.1f+50;
-		GUIUtility.RotateAroundPivot(sa,new Vector2(525,65));
+		var needleAngle = rigidbody.velocity.magnitude*2.1f+50;
+		GUIUtility.RotateAroundPivot(needleAngle,new Vector2(525,65));
 		GUI.DrawTexture(new Rect (525,65,3,50),aguja);
 }
 	
