@@ -6,7 +6,7 @@ public class Smoke : MonoBehaviour {
 	public float timeOut;
 	
 	public Smoke() {
-		this.timeOut = 5.000000E-001f;
+		this.timeOut = 0.5f;
 	}
 	
 	/// <summary>

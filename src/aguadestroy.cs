@@ -18,7 +18,7 @@ public class aguadestroy : MonoBehaviour {
 			this.hit = 1;
 			// A timeScale of 0 freezes physics and timed updates, but OnGUI still runs, so the
 			// stuck message keeps drawing.
-			Time.timeScale = (float)0;
+			Time.timeScale = 0;
 		}
 	}
 	
@@ -27,7 +27,7 @@ public class aguadestroy : MonoBehaviour {
 	
 	public virtual IEnumerator WaitAndPrint(float waitTime) {
 		yield return new WaitForSeconds(waitTime);
-		Time.timeScale = (float)0;
+		Time.timeScale = 0;
 	}
 	
 	public virtual void OnGUI() {
@@ -35,7 +35,7 @@ public class aguadestroy : MonoBehaviour {
 		if (this.hit == 1) {
 			GUI.backgroundColor = Color.clear;
 			GUI.color = Color.yellow;
-			GUI.Label(new Rect((float)200, (float)255, (float)200, (float)100), "TE HAS ATASCADO", GUI.skin.button);
+			GUI.Label(new Rect(200, 255, 200, 100), "TE HAS ATASCADO", GUI.skin.button);
 		}
 	}
 	

@@ -22,7 +22,7 @@ public class curvarl : MonoBehaviour {
 			this.tipo = 1;
 			// Each entry restarts the 2 s timer, so the image shows until 2 s after the last entry.
 			this.StopAllCoroutines();
-			this.StartCoroutine(this.WaitAndPrint((float)2));
+			this.StartCoroutine(this.WaitAndPrint(2));
 		}
 	}
 	
@@ -36,7 +36,7 @@ public class curvarl : MonoBehaviour {
 		GUI.backgroundColor = Color.clear;
 		GUI.color = Color.black;
 		if (this.tipo == 1) {
-			GUI.Label(new Rect((float)225, (float)155, (float)200, (float)100), this.Image, GUI.skin.button);
+			GUI.Label(new Rect(225, 155, 200, 100), this.Image, GUI.skin.button);
 		}
 	}
 	

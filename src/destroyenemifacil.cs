@@ -13,13 +13,13 @@ public class destroyenemifacil : MonoBehaviour {
 		// Scale 0 hides the object but leaves it active. This runs every frame. Only values 0 to 2
 		// show it, at 1.1.
 		if (dificulta.SelectedCar >= 0 && dificulta.SelectedCar < 3) {
-			base.transform.localScale = new Vector3(1.100000E+000f, 1.100000E+000f, 1.100000E+000f);
+			base.transform.localScale = new Vector3(1.1f, 1.1f, 1.1f);
 		}
 		if (dificulta.SelectedCar >= 3 && dificulta.SelectedCar < 6) {
-			base.transform.localScale = new Vector3((float)0, (float)0, (float)0);
+			base.transform.localScale = Vector3.zero;
 		}
 		if (dificulta.SelectedCar >= 6) {
-			base.transform.localScale = new Vector3((float)0, (float)0, (float)0);
+			base.transform.localScale = Vector3.zero;
 		}
 	}
 	

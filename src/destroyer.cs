@@ -13,10 +13,10 @@ public class destroyer : MonoBehaviour {
 		// The object is visible at scale 140 only while SelectedCar is 0. Otherwise scale 0 hides
 		// it.
 		if (dificulta.SelectedCar != 0) {
-			base.transform.localScale = new Vector3((float)0, (float)0, (float)0);
+			base.transform.localScale = Vector3.zero;
 		}
 		else {
-			base.transform.localScale = new Vector3((float)140, (float)140, (float)140);
+			base.transform.localScale = new Vector3(140, 140, 140);
 		}
 	}
 	

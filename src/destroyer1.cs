@@ -13,10 +13,10 @@ public class destroyer1 : MonoBehaviour {
 		// The object is visible only while SelectedCar is 1. Otherwise scale 0 hides it every
 		// frame.
 		if (dificulta.SelectedCar != 1) {
-			base.transform.localScale = new Vector3((float)0, (float)0, (float)0);
+			base.transform.localScale = Vector3.zero;
 		}
 		else {
-			base.transform.localScale = new Vector3(1.200000E+000f, 1.100000E+000f, 1.100000E+000f);
+			base.transform.localScale = new Vector3(1.2f, 1.1f, 1.1f);
 		}
 	}
 	

@@ -12,10 +12,10 @@ public class destroyer2 : MonoBehaviour {
 	public virtual void Update() {
 		// The object is visible at scale 4 only while SelectedCar is 2. Otherwise it is hidden.
 		if (dificulta.SelectedCar != 2) {
-			base.transform.localScale = new Vector3((float)0, (float)0, (float)0);
+			base.transform.localScale = Vector3.zero;
 		}
 		else {
-			base.transform.localScale = new Vector3((float)4, (float)4, (float)4);
+			base.transform.localScale = new Vector3(4, 4, 4);
 		}
 	}
 	

@@ -13,10 +13,10 @@ public class destroyer3 : MonoBehaviour {
 		// The object is visible only while SelectedCar is 3. Otherwise scale 0 hides it every
 		// frame.
 		if (dificulta.SelectedCar != 3) {
-			base.transform.localScale = new Vector3((float)0, (float)0, (float)0);
+			base.transform.localScale = Vector3.zero;
 		}
 		else {
-			base.transform.localScale = new Vector3(3.700000E-001f, 3.500000E-001f, 3.600000E-001f);
+			base.transform.localScale = new Vector3(0.37f, 0.35f, 0.36f);
 		}
 	}
 	

@@ -12,10 +12,10 @@ public class destroyer4 : MonoBehaviour {
 	public virtual void Update() {
 		// The object is visible only while SelectedCar is 5, at scale 120. Otherwise it is hidden.
 		if (dificulta.SelectedCar != 5) {
-			base.transform.localScale = new Vector3((float)0, (float)0, (float)0);
+			base.transform.localScale = Vector3.zero;
 		}
 		else {
-			base.transform.localScale = new Vector3((float)120, (float)120, (float)120);
+			base.transform.localScale = new Vector3(120, 120, 120);
 		}
 	}
 	

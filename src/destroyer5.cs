@@ -12,10 +12,10 @@ public class destroyer5 : MonoBehaviour {
 	public virtual void Update() {
 		// The object is visible only while SelectedCar is 4, at scale 100. Otherwise it is hidden.
 		if (dificulta.SelectedCar != 4) {
-			base.transform.localScale = new Vector3((float)0, (float)0, (float)0);
+			base.transform.localScale = Vector3.zero;
 		}
 		else {
-			base.transform.localScale = new Vector3((float)100, (float)100, (float)100);
+			base.transform.localScale = new Vector3(100, 100, 100);
 		}
 	}
 	

@@ -12,10 +12,10 @@ public class destroyer6 : MonoBehaviour {
 	public virtual void Update() {
 		// The object is visible only while SelectedCar is 6, at 0.35. Otherwise scale 0 hides it.
 		if (dificulta.SelectedCar != 6) {
-			base.transform.localScale = new Vector3((float)0, (float)0, (float)0);
+			base.transform.localScale = Vector3.zero;
 		}
 		else {
-			base.transform.localScale = new Vector3(3.500000E-001f, 3.500000E-001f, 3.500000E-001f);
+			base.transform.localScale = new Vector3(0.35f, 0.35f, 0.35f);
 		}
 	}
 	

@@ -12,10 +12,10 @@ public class destroyer8 : MonoBehaviour {
 	public virtual void Update() {
 		// The object is visible only while SelectedCar is 8, at 0.012. Otherwise scale 0 hides it.
 		if (dificulta.SelectedCar != 8) {
-			base.transform.localScale = new Vector3((float)0, (float)0, (float)0);
+			base.transform.localScale = Vector3.zero;
 		}
 		else {
-			base.transform.localScale = new Vector3(1.200000E-002f, 1.200000E-002f, 1.200000E-002f);
+			base.transform.localScale = new Vector3(0.012f, 0.012f, 0.012f);
 		}
 	}
 	

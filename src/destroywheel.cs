@@ -12,10 +12,10 @@ public class destroywheel : MonoBehaviour {
 	public virtual void Update() {
 		// This is the inverse of destroyer2: the object is hidden only while SelectedCar is 2.
 		if (dificulta.SelectedCar != 2) {
-			base.transform.localScale = new Vector3((float)1, (float)1, (float)1);
+			base.transform.localScale = new Vector3(1, 1, 1);
 		}
 		else {
-			base.transform.localScale = new Vector3((float)0, (float)0, (float)0);
+			base.transform.localScale = Vector3.zero;
 		}
 	}
 	
