@@ -63,30 +63,30 @@ public static class Host
 	/// </summary>
 	public static string Run (string command)
 	{
-		string[] w = command.Split (new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
+		string[] words = command.Split (new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
 		int frames = 0;
-		switch (w[0])
+		switch (words[0])
 		{
 			case "load":
-				if (!Load (w[1], w.Length > 2 ? w[2] : "loadserie"))
-					return "the example does not build level " + w[1] + "\n";
+				if (!Load (words[1], words.Length > 2 ? words[2] : "loadserie"))
+					return "the example does not build level " + words[1] + "\n";
 				break;
-			case "frames": frames = int.Parse (w[1]); break;
-			case "wait": frames = (int)Math.Round (F (w[1]) * 60); break;
-			case "touch": Input.mousePosition = new Vector3 (F (w[1]), F (w[2]), 0); Input.mouseHeld = true; frames = 1; break;
+			case "frames": frames = int.Parse (words[1]); break;
+			case "wait": frames = (int)Math.Round (Number (words[1]) * 60); break;
+			case "touch": Input.mousePosition = new Vector3 (Number (words[1]), Number (words[2]), 0); Input.mouseHeld = true; frames = 1; break;
 			case "release": Input.mouseHeld = false; Input.mouseUp = true; frames = 1; break;
-			case "click": Input.mousePosition = new Vector3 (F (w[1]), Screen.height - F (w[2]), 0); Input.mouseHeld = false; Input.mouseUp = true; frames = 1; break;
-			case "key": Input.key = w[1]; frames = 1; break;
-			case "tilt": Input.acceleration = new Vector3 (F (w[1]), 0, 0); frames = 1; break;
-			case "steer": Input.horizontal = F (w[1]); frames = 1; break;
-			case "trigger": Engine.Send (Find (w[1]), "OnTriggerEnter", Find (w[2]).GetComponent<Collider> ()); break;
-			case "collide": Engine.Send (Find (w[1]), "OnCollisionEnter", new Collision { gameObject = Find (w[2]) }); break;
-			case "send": Engine.Send (Find (w[1]), w[2], w.Length > 3 ? (object)F (w[3]) : null); break;
-			case "velocity": Find (w[1]).GetComponent<Rigidbody> ().velocity = new Vector3 (F (w[2]), F (w[3]), F (w[4])); break;
-			case "rpm": foreach (WheelCollider c in Find (w[1]).GetComponentsInChildren<WheelCollider> ()) c.rpm = F (w[2]); break;
-			case "slip": foreach (WheelCollider c in Find (w[1]).GetComponentsInChildren<WheelCollider> ()) c.groundHit.sidewaysSlip = F (w[2]); break;
-			case "move": Find (w[1]).transform.position = new Vector3 (F (w[2]), F (w[3]), F (w[4])); break;
-			case "show": return Show (Find (w[1]));
+			case "click": Input.mousePosition = new Vector3 (Number (words[1]), Screen.height - Number (words[2]), 0); Input.mouseHeld = false; Input.mouseUp = true; frames = 1; break;
+			case "key": Input.key = words[1]; frames = 1; break;
+			case "tilt": Input.acceleration = new Vector3 (Number (words[1]), 0, 0); frames = 1; break;
+			case "steer": Input.horizontal = Number (words[1]); frames = 1; break;
+			case "trigger": Engine.Send (Find (words[1]), "OnTriggerEnter", Find (words[2]).GetComponent<Collider> ()); break;
+			case "collide": Engine.Send (Find (words[1]), "OnCollisionEnter", new Collision { gameObject = Find (words[2]) }); break;
+			case "send": Engine.Send (Find (words[1]), words[2], words.Length > 3 ? (object)Number (words[3]) : null); break;
+			case "velocity": Find (words[1]).GetComponent<Rigidbody> ().velocity = new Vector3 (Number (words[2]), Number (words[3]), Number (words[4])); break;
+			case "rpm": foreach (WheelCollider c in Find (words[1]).GetComponentsInChildren<WheelCollider> ()) c.rpm = Number (words[2]); break;
+			case "slip": foreach (WheelCollider c in Find (words[1]).GetComponentsInChildren<WheelCollider> ()) c.groundHit.sidewaysSlip = Number (words[2]); break;
+			case "move": Find (words[1]).transform.position = new Vector3 (Number (words[2]), Number (words[3]), Number (words[4])); break;
+			case "show": return Show (Find (words[1]));
 			case "gizmos":
 				Engine.gizmos.Clear ();
 				foreach (GameObject g in Engine.objects.ToList ())
@@ -113,7 +113,7 @@ public static class Host
 		return output.ToString ();
 	}
 
-	static float F (string s) { return float.Parse (s, CultureInfo.InvariantCulture); }
+	static float Number (string s) { return float.Parse (s, CultureInfo.InvariantCulture); }
 
 	/// <summary>
 	/// An object of the level by name, or by a Parent/Child path.
